@@ -52,6 +52,7 @@ public class CharacterStateProperty : MonoBehaviour {
 
 	void Start ()
 	{
+		G_V_C.gameObjCharacter = gameObject;
 		spriteR = hurtObj.GetComponent<SpriteRenderer>();
 		material = gaoliangObj.GetComponent<SpriteRenderer>().material;
 		shaderDefault = Shader.Find("Sprites/Default");

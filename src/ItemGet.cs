@@ -195,6 +195,7 @@ public class ItemGet : MonoBehaviour
                 {
                     AudioSource.PlayClipAtPoint(soundGetBoom, transform.position);
                 }
+                G_V_C.boomV += 1;
 
                 if(gamecontroller!=null)
                 {
@@ -203,7 +204,6 @@ public class ItemGet : MonoBehaviour
                 else{
                     Debug.Log("不能找到GameController物体");
                 }
-                G_V_C.boomV += 1;
                 Destroy(gameObject);
                 break;
             //全彩道具
