@@ -56,32 +56,27 @@ public class StartAndMenus : Play
     }
 
     [Fact]
-    public void OptionsStartRestoresModeAndSoundFromPrefs()
+    public void OptionsStartRestoresModeAndSoundFromPrefsOrDefaults()
     {
-        PlayerPrefs.SetFloat("caozuolingmingdu", 3);
-        PlayerPrefs.SetInt("sounds", 1);
-        Music();
-        OptionsController o = Options();
-        Host.Step(1 / 60f);
-        Assert.Equal(3, G_V_C.caozuoLingmingdu);
-        Assert.Equal("c3", o.caozuoImage.sprite.name);
-        Assert.False(G_V_C.isSound);
-        Assert.Equal("off", o.shengyinImage.sprite.name);
-        Assert.Equal("OPTION", o.optionsText.text);
-    }
-
-    [Fact]
-    public void OptionsDefaultsWhenNothingIsSaved()
-    {
-        G_V_C.languageNum = 1;
-        Music();
-        OptionsController o = Options();
-        Host.Step(1 / 60f);
-        Assert.Equal(1, G_V_C.caozuoLingmingdu);
-        Assert.Equal("c1", o.caozuoImage.sprite.name);
-        Assert.True(G_V_C.isSound);
-        Assert.Equal("on", o.shengyinImage.sprite.name);
-        Assert.Equal("设 置", o.optionsText.text);
+        foreach (bool saved in new[] { true, false })
+        {
+            Host.Reset();
+            G_V_C.caozuoLingmingdu = 1;
+            G_V_C.languageNum = saved ? 0 : 1;
+            if (saved)
+            {
+                PlayerPrefs.SetFloat("caozuolingmingdu", 3);
+                PlayerPrefs.SetInt("sounds", 1);
+            }
+            Music();
+            OptionsController o = Options();
+            Host.Step(1 / 60f);
+            Assert.Equal(saved ? 3 : 1, G_V_C.caozuoLingmingdu);
+            Assert.Equal(saved ? "c3" : "c1", o.caozuoImage.sprite.name);
+            Assert.Equal(!saved, G_V_C.isSound);
+            Assert.Equal(saved ? "off" : "on", o.shengyinImage.sprite.name);
+            Assert.Equal(saved ? "OPTION" : "设 置", o.optionsText.text);
+        }
     }
 
     [Fact]

@@ -28,7 +28,6 @@ namespace UnityEngine
     {
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-        public Vector3(float x, float y) : this(x, y, 0) { }
         public static Vector3 zero => new Vector3(0, 0, 0);
         public static Vector3 up => new Vector3(0, 1, 0);
         public static Vector3 down => new Vector3(0, -1, 0);
@@ -105,11 +104,10 @@ namespace UnityEngine
 
     public static class Random
     {
-        static System.Random rng = new System.Random();
-        public static void InitState(int seed) { rng = new System.Random(seed); }
+        static readonly System.Random rng = new System.Random();
         /// <summary>From min up to, not including, max.</summary>
         public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
         /// <summary>From min to max, both included.</summary>
-        public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
+        public static float Range(float min, float max) => min + (float)(rng.Next() / (double)(int.MaxValue - 1)) * (max - min);
     }
 }

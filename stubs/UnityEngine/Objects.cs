@@ -157,7 +157,6 @@ namespace UnityEngine
         /// <summary>Moves along the object's own (rotated) axes.</summary>
         public void Translate(Vector3 v) => position += rotation * v;
         public void Rotate(float x, float y, float z) => localRot.angle += z;
-        public int childCount => children.Count;
         public Transform GetChild(int i) => children[i];
 
         /// <summary>Setting it keeps the world position; a child of a prefab leaves the scene with it.</summary>
