@@ -52,6 +52,11 @@ public class Battle : Play
         Assert.Equal("WAVE 2", controller.waveText.text);
         Assert.Equal("battle", source.clip.name);
         Assert.Equal(11, Count("Small") + Count("Special") + Count("Mid"));
+        Run(34); // the second wave is longer: fifteen before its boss
+        Assert.Equal(25, Count("Small") + Count("Special") + Count("Mid"));
+        Assert.Equal(0, Count("Warning"));
+        Run(1.5f);
+        Assert.Equal(1, Count("Warning"));
     }
 
     [Fact]
