@@ -8,8 +8,7 @@ namespace GoogleMobileAds.Api
 
     public class AdSize
     {
-        public readonly int width, height;
-        public AdSize(int width, int height) { this.width = width; this.height = height; }
+        public AdSize(int width, int height) { }
     }
 
     public class AdRequest
@@ -22,16 +21,12 @@ namespace GoogleMobileAds.Api
 
     public class BannerView
     {
-        public readonly string adUnitId;
-        public readonly AdSize size;
-        public readonly AdPosition position;
         public bool loaded { get; private set; }
         public bool shown { get; private set; }
         public bool destroyed { get; private set; }
 
         public BannerView(string adUnitId, AdSize adSize, AdPosition position)
         {
-            this.adUnitId = adUnitId; size = adSize; this.position = position;
             GoogleMobileAds.Common.Banners.made.Add(this);
         }
         public void LoadAd(AdRequest request) => loaded = !destroyed;
