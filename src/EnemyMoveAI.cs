@@ -355,6 +355,8 @@ public class EnemyMoveAI : MonoBehaviour
                     if (isCustomV3 == true)
                     {
                         initV3 = spwanV3;
+                        transform.position = initV3;
+                        StartCoroutine(quxianAI(rsNum));
                     }
                     else if (rsNum == 0)
                     {
@@ -382,6 +384,8 @@ public class EnemyMoveAI : MonoBehaviour
                     if (isCustomV3 == true)
                     {
                         initV3 = spwanV3;
+                        transform.position = initV3;
+                        StartCoroutine(quxianAI(2 + rsNum));
                     }
                     else if (rsNum == 0)
                     {
@@ -409,6 +413,8 @@ public class EnemyMoveAI : MonoBehaviour
                     if (isCustomV3 == true)
                     {
                         initV3 = spwanV3;
+                        transform.position = initV3;
+                        StartCoroutine(quxianAI(4 + rsNum));
                     }
                     else if (rsNum == 0)
                     {
@@ -436,6 +442,8 @@ public class EnemyMoveAI : MonoBehaviour
                     if (isCustomV3 == true)
                     {
                         initV3 = spwanV3;
+                        transform.position = initV3;
+                        StartCoroutine(quxianAI(6 + rsNum));
                     }
                     else if (rsNum == 0)
                     {
@@ -463,6 +471,8 @@ public class EnemyMoveAI : MonoBehaviour
                     if (isCustomV3 == true)
                     {
                         initV3 = spwanV3;
+                        transform.position = initV3;
+                        StartCoroutine(quxianAI(8 + rsNum));
                     }
                     else if (rsNum == 0)
                     {
@@ -490,6 +500,8 @@ public class EnemyMoveAI : MonoBehaviour
                     if (isCustomV3 == true)
                     {
                         initV3 = spwanV3;
+                        transform.position = initV3;
+                        StartCoroutine(quxianAI(10 + rsNum));
                     }
                     else if (rsNum == 0)
                     {
@@ -517,6 +529,8 @@ public class EnemyMoveAI : MonoBehaviour
                     if (isCustomV3 == true)
                     {
                         initV3 = spwanV3;
+                        transform.position = initV3;
+                        StartCoroutine(quxianAI(12 + rsNum));
                     }
                     else if (rsNum == 0)
                     {
@@ -544,6 +558,8 @@ public class EnemyMoveAI : MonoBehaviour
                     if (isCustomV3 == true)
                     {
                         initV3 = spwanV3;
+                        transform.position = initV3;
+                        StartCoroutine(quxianAI(14 + rsNum));
                     }
                     else if (rsNum == 0)
                     {
@@ -570,6 +586,7 @@ public class EnemyMoveAI : MonoBehaviour
                     if (isCustomV3 == true)
                     {
                         initV3 = spwanV3;
+                        transform.position = initV3;
                     }
                     else
                     {
@@ -589,6 +606,7 @@ public class EnemyMoveAI : MonoBehaviour
                     if (isCustomV3 == true)
                     {
                         initV3 = spwanV3;
+                        transform.position = initV3;
                     }
                     else
                     {
@@ -608,6 +626,7 @@ public class EnemyMoveAI : MonoBehaviour
                     if (isCustomV3 == true)
                     {
                         initV3 = spwanV3;
+                        transform.position = initV3;
                     }
                     else
                     {
@@ -627,6 +646,7 @@ public class EnemyMoveAI : MonoBehaviour
                     if (isCustomV3 == true)
                     {
                         initV3 = spwanV3;
+                        transform.position = initV3;
                     }
                     else
                     {
@@ -646,6 +666,7 @@ public class EnemyMoveAI : MonoBehaviour
                     if (isCustomV3 == true)
                     {
                         initV3 = spwanV3;
+                        transform.position = initV3;
                     }
                     else
                     {
@@ -665,6 +686,7 @@ public class EnemyMoveAI : MonoBehaviour
                     if (isCustomV3 == true)
                     {
                         initV3 = spwanV3;
+                        transform.position = initV3;
                     }
                     else
                     {
@@ -684,6 +706,7 @@ public class EnemyMoveAI : MonoBehaviour
                     if (isCustomV3 == true)
                     {
                         initV3 = spwanV3;
+                        transform.position = initV3;
                     }
                     else
                     {
@@ -703,6 +726,7 @@ public class EnemyMoveAI : MonoBehaviour
                     if (isCustomV3 == true)
                     {
                         initV3 = spwanV3;
+                        transform.position = initV3;
                     }
                     else
                     {
@@ -722,6 +746,7 @@ public class EnemyMoveAI : MonoBehaviour
                     if (isCustomV3 == true)
                     {
                         initV3 = spwanV3;
+                        transform.position = initV3;
                     }
                     else
                     {
@@ -741,6 +766,7 @@ public class EnemyMoveAI : MonoBehaviour
                     if (isCustomV3 == true)
                     {
                         initV3 = spwanV3;
+                        transform.position = initV3;
                     }
                     else
                     {
@@ -760,6 +786,7 @@ public class EnemyMoveAI : MonoBehaviour
                     if (isCustomV3 == true)
                     {
                         initV3 = spwanV3;
+                        transform.position = initV3;
                     }
                     else
                     {
@@ -779,6 +806,7 @@ public class EnemyMoveAI : MonoBehaviour
                     if (isCustomV3 == true)
                     {
                         initV3 = spwanV3;
+                        transform.position = initV3;
                     }
                     else
                     {
@@ -798,6 +826,7 @@ public class EnemyMoveAI : MonoBehaviour
                     if (isCustomV3 == true)
                     {
                         initV3 = spwanV3;
+                        transform.position = initV3;
                     }
                     else
                     {
@@ -817,6 +846,7 @@ public class EnemyMoveAI : MonoBehaviour
                     if (isCustomV3 == true)
                     {
                         initV3 = spwanV3;
+                        transform.position = initV3;
                     }
                     else
                     {
@@ -836,6 +866,7 @@ public class EnemyMoveAI : MonoBehaviour
                     if (isCustomV3 == true)
                     {
                         initV3 = spwanV3;
+                        transform.position = initV3;
                     }
                     else
                     {
@@ -872,6 +903,7 @@ public class EnemyMoveAI : MonoBehaviour
                     if (isCustomV3 == true)
                     {
                         initV3 = spwanV3;
+                        transform.position = initV3;
                     }
                     else
                     {
@@ -907,6 +939,7 @@ public class EnemyMoveAI : MonoBehaviour
                     if (isCustomV3 == true)
                     {
                         initV3 = spwanV3;
+                        transform.position = initV3;
                     }
                     else
                     {
@@ -925,6 +958,7 @@ public class EnemyMoveAI : MonoBehaviour
                     if (isCustomV3 == true)
                     {
                         initV3 = spwanV3;
+                        transform.position = initV3;
                     }
                     else
                     {
@@ -944,6 +978,7 @@ public class EnemyMoveAI : MonoBehaviour
                     if (isCustomV3 == true)
                     {
                         initV3 = spwanV3;
+                        transform.position = initV3;
                     }
                     else
                     {
@@ -963,6 +998,7 @@ public class EnemyMoveAI : MonoBehaviour
                     if (isCustomV3 == true)
                     {
                         initV3 = spwanV3;
+                        transform.position = initV3;
                     }
                     else
                     {
@@ -982,6 +1018,7 @@ public class EnemyMoveAI : MonoBehaviour
                     if (isCustomV3 == true)
                     {
                         initV3 = spwanV3;
+                        transform.position = initV3;
                     }
                     else
                     {
@@ -1018,6 +1055,7 @@ public class EnemyMoveAI : MonoBehaviour
                     if (isCustomV3 == true)
                     {
                         initV3 = spwanV3;
+                        transform.position = initV3;
                     }
                     else
                     {
@@ -1190,6 +1228,8 @@ public class EnemyMoveAI : MonoBehaviour
                     if (isCustomV3 == true)
                     {
                         initV3 = spwanV3;
+                        transform.position = initV3;
+                        standbyAttackTime = rsNum;
                     }
                     else if (rsNum == 0)
                     {

@@ -46,7 +46,7 @@ public class EnemyShoot : MonoBehaviour
 		if (timer1 >= delay)
 		{
 			int rateValue = UnityEngine.Random.Range(0, 100);
-			if (gailvFashe >= rateValue)
+			if (gailvFashe > rateValue)
 			{
 				if (this.transform.position.y > intY)
 				StartCoroutine(ShootWave());

@@ -24,6 +24,6 @@ public class GUIDemo : MonoBehaviour
 		GUIStyle style = new GUIStyle();
 		style.normal.textColor = new Color(1, 0, 0);
 		style.fontSize = 100;
-		GUI.Label(new Rect(mPonit.x, mPonit.y, contentWidth, contentHeight), value.ToString());
+		GUI.Label(new Rect(mPonit.x, mPonit.y, contentWidth, contentHeight), value.ToString(), style);
 	}
 }

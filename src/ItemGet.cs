@@ -209,7 +209,7 @@ public class ItemGet : MonoBehaviour
             //全彩道具
             case ItemStyle.randomItem:
 
-                int num=Random.Range(1,13);
+                int num=Random.Range(1,14);
 
                 if(num==1)
                 {

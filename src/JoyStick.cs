@@ -41,8 +41,8 @@ public class JoyStick : MonoBehaviour,IDragHandler,IEndDragHandler,IBeginDragHan
             case Bili.wBi:
                 rectTransform.sizeDelta = new Vector2(width * (device_width / standard_width),
                     height * (device_width / standard_width));
-                maxDis = maxDis * (device_height / standard_height);
-                DoDis = DoDis * (device_height / standard_height);
+                maxDis = maxDis * (device_width / standard_width);
+                DoDis = DoDis * (device_width / standard_width);
                 break;
         }
     }
@@ -74,6 +74,7 @@ public class JoyStick : MonoBehaviour,IDragHandler,IEndDragHandler,IBeginDragHan
             StopCoroutine(coroutine);
             coroutine = null;
         }
+        childRectTrans.DOKill();
     }
     //拖拽中
     public void OnDrag(PointerEventData eventData)

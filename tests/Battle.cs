@@ -107,6 +107,29 @@ public class Battle : Play
         Assert.True(ai.transform.position.y > -2); // DOMoveY up to 1.3 - 2.5 over 8 s
     }
 
+    static EnemyMoveAI FromCustomPoint(int path)
+    {
+        EnemyMoveAI ai = Obj().AddComponent<EnemyMoveAI>();
+        ai.movingAI = path;
+        ai.isCustomV3 = true;
+        ai.spwanV3 = new Vector3(1, 2, 0);
+        return ai;
+    }
+
+    [Fact]
+    public void CustomSpawnPointStartsCurveFixedAndSidewaysPaths()
+    {
+        EnemyMoveAI curve = FromCustomPoint(4), fixedCurve = FromCustomPoint(12), sideways = FromCustomPoint(38);
+        Host.Step(1 / 60f);
+        Assert.Equal(1, curve.transform.position.x, 3);
+        Assert.Equal(2 - 1.8f / 60, curve.transform.position.y, 3);
+        Assert.Equal(new Vector3(1, 2 - 3f / 60, 0), fixedCurve.transform.position);
+        Run(0.5f);
+        Assert.Equal(0.5f + 1 / 60f, System.Math.Abs(sideways.transform.position.x - 1), 3);
+        Run(4.5f); // the curve eases sideways by 3.5
+        Assert.Equal(3.5f, System.Math.Abs(curve.transform.position.x - 1), 3);
+    }
+
     [Fact]
     public void BossPathComesDownStopsAndSwingsSideToSide()
     {

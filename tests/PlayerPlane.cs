@@ -206,13 +206,13 @@ public class PlayerPlane : Play
     [Fact]
     public void RandomWeaponSetsItsKindAndRate()
     {
-        float[] rates = { 0, 4, 4, 6, 3, 1, 4, 7, 2, 3.5f, 0.7f, 5, 5 };
+        float[] rates = { 0, 4, 4, 6, 3, 1, 4, 7, 2, 3.5f, 0.7f, 5, 5, 1.5f };
         Controller();
         CharacterStateProperty player = Player();
         for (int n = 0; n < 20; n++)
         {
             Pick(player, Item(ItemGet.ItemStyle.randomItem));
-            Assert.InRange(G_V_C.equiment2Lv, 1, 12);
+            Assert.InRange(G_V_C.equiment2Lv, 1, 13);
             Assert.Equal(rates[G_V_C.equiment2Lv], G_V_C.skillRate);
         }
         Assert.Equal(200, G_V_C.skillTime);

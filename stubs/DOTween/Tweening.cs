@@ -17,7 +17,7 @@ namespace DG.Tweening
         internal static readonly List<Tween> running = new List<Tween>();
         static GameObject runner;
 
-        readonly Transform target;
+        internal readonly Transform target;
         readonly float duration;
         readonly Vector3 value;
         readonly Func<Transform, Vector3> get;
@@ -94,5 +94,7 @@ namespace DG.Tweening
             => new Tween(t, endValue, duration, x => x.localRotation.eulerAngles, (x, v) => x.localRotation = Quaternion.Euler(0, 0, v.z), true);
         public static Tween DOAnchorPos(this RectTransform t, Vector2 endValue, float duration, bool snapping = false)
             => new Tween(t, endValue, duration, x => ((RectTransform)x).anchoredPosition, (x, v) => ((RectTransform)x).anchoredPosition = v);
+        /// <summary>Stops the running tweens of this target.</summary>
+        public static void DOKill(this Component t) => Tween.running.RemoveAll(x => x.target == t.transform);
     }
 }

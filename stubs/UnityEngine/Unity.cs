@@ -146,7 +146,7 @@ namespace UnityEngine
     public static class GUI
     {
         /// <summary>Keeps the label in Host.labels for this frame.</summary>
-        public static void Label(Rect position, string text) => Host.labels.Add((position, text));
+        public static void Label(Rect position, string text, GUIStyle style) => Host.labels.Add((position, text));
     }
 }
 
