@@ -1256,7 +1256,7 @@ public class EnemyMoveAI : MonoBehaviour
     /// <param name="n">0:moveX(InOutQuad),1:moveX(InOutCubic),2:rotateZ,3:moveY</param>
     /// <param name="d">移动距离或旋转角度</param>
     /// <param name="s">持续时间</param>
-    void qwe(int n,float d, float s)
+    void TweenMove(int n,float d, float s)
     {
         switch (n)
         {
@@ -1277,31 +1277,31 @@ public class EnemyMoveAI : MonoBehaviour
 
     IEnumerator LeftAndRight(float py)
     {
-        qwe(0, py, py / (MoveSpeed * 0.5f));
+        TweenMove(0, py, py / (MoveSpeed * 0.5f));
         yield return new WaitForSeconds(py / (MoveSpeed * 0.5f));
-        qwe(0, -py, py / (MoveSpeed * 0.5f));
+        TweenMove(0, -py, py / (MoveSpeed * 0.5f));
     }
 
     IEnumerator LeftAndRightBOSS(float py)
     {
-        qwe(0, py, standbyAttackTime);
+        TweenMove(0, py, standbyAttackTime);
         yield return new WaitForSeconds(standbyAttackTime);
-        qwe(0, - py, standbyAttackTime);
+        TweenMove(0, - py, standbyAttackTime);
     }
 
     IEnumerator FourMoveBOSS(float py)
     {
-        qwe(0, -py, standbyAttackTime);
-        qwe(3, 2.5f, standbyAttackTime);
+        TweenMove(0, -py, standbyAttackTime);
+        TweenMove(3, 2.5f, standbyAttackTime);
         yield return new WaitForSeconds(standbyAttackTime);
-        qwe(0, py, standbyAttackTime);
-        qwe(3, 1, standbyAttackTime);
+        TweenMove(0, py, standbyAttackTime);
+        TweenMove(3, 1, standbyAttackTime);
         yield return new WaitForSeconds(standbyAttackTime);
-        qwe(0, py, standbyAttackTime);
-        qwe(3, 2.5f, standbyAttackTime);
+        TweenMove(0, py, standbyAttackTime);
+        TweenMove(3, 2.5f, standbyAttackTime);
         yield return new WaitForSeconds(standbyAttackTime);
-        qwe(0, -py, standbyAttackTime);
-        qwe(3, 4, standbyAttackTime);
+        TweenMove(0, -py, standbyAttackTime);
+        TweenMove(3, 4, standbyAttackTime);
         yield return new WaitForSeconds(standbyAttackTime);
     }
 
@@ -1341,290 +1341,290 @@ public class EnemyMoveAI : MonoBehaviour
         switch (ai)
         {
             case 0:
-                qwe(1, 3.5f, 3.5f / (MoveSpeed * 0.4f));
-                qwe(3, Random.Range(1.3f, 2.5f), standbyAttackTime);
+                TweenMove(1, 3.5f, 3.5f / (MoveSpeed * 0.4f));
+                TweenMove(3, Random.Range(1.3f, 2.5f), standbyAttackTime);
                 yield return new WaitForSeconds(standbyAttackTime);
                 break;
             case 1:
-                qwe(1, -3.5f, 3.5f / (MoveSpeed * 0.4f));
-                qwe(3, Random.Range(1.3f, 2.5f), standbyAttackTime);
+                TweenMove(1, -3.5f, 3.5f / (MoveSpeed * 0.4f));
+                TweenMove(3, Random.Range(1.3f, 2.5f), standbyAttackTime);
                 yield return new WaitForSeconds(standbyAttackTime);
                 break;
             case 2:
-                qwe(2, -45, 2f);
+                TweenMove(2, -45, 2f);
                 yield return new WaitForSeconds(standbyAttackTime / 4);
-                qwe(2, -180, 2f);
+                TweenMove(2, -180, 2f);
                 yield return new WaitForSeconds(standbyAttackTime / 2);
-                qwe(2, -5, 2f);
+                TweenMove(2, -5, 2f);
                 break;
             case 3:
-                qwe(2, 45, 2f);
+                TweenMove(2, 45, 2f);
                 yield return new WaitForSeconds(standbyAttackTime / 4);
-                qwe(2, 180, 2f);
+                TweenMove(2, 180, 2f);
                 yield return new WaitForSeconds(standbyAttackTime / 2);
-                qwe(2, 5, 2f);
+                TweenMove(2, 5, 2f);
                 break;
             case 4:
                 yield return new WaitForSeconds(standbyAttackTime / 2);
-                qwe(2, -75, standbyAttackTime / 2);
+                TweenMove(2, -75, standbyAttackTime / 2);
                 break;
             case 5:
                 yield return new WaitForSeconds(standbyAttackTime / 2);
-                qwe(2, 75, standbyAttackTime / 2);
+                TweenMove(2, 75, standbyAttackTime / 2);
                 break;
 
             case 6:
-                qwe(0, Random.Range(1f, 4f), standbyAttackTime);
+                TweenMove(0, Random.Range(1f, 4f), standbyAttackTime);
                 yield return new WaitForSeconds(standbyAttackTime);
                 break;
 
             case 7:
-                qwe(0, Random.Range(-4f, -1f), standbyAttackTime);
+                TweenMove(0, Random.Range(-4f, -1f), standbyAttackTime);
                 yield return new WaitForSeconds(standbyAttackTime);
                 break;
             case 8:
-                qwe(2, 75f, standbyAttackTime/2);
+                TweenMove(2, 75f, standbyAttackTime/2);
                 yield return new WaitForSeconds(standbyAttackTime/2);
-                qwe(2, 160f, standbyAttackTime/2);
+                TweenMove(2, 160f, standbyAttackTime/2);
                 break;
 
             case 9:
-                qwe(2, -75f, standbyAttackTime/2);
+                TweenMove(2, -75f, standbyAttackTime/2);
                 yield return new WaitForSeconds(standbyAttackTime/2);
-                qwe(2, -160f, standbyAttackTime/2);
+                TweenMove(2, -160f, standbyAttackTime/2);
                 break;
             case 10:
-                qwe(2, 45f, 0.5f);
+                TweenMove(2, 45f, 0.5f);
                 yield return new WaitForSeconds(0.5f);
                 break;
 
             case 11:
-                qwe(2, -45f, 0.5f);
+                TweenMove(2, -45f, 0.5f);
                 yield return new WaitForSeconds(0.5f);
                 break;
             
 
             case 12:
                 yield return new WaitForSeconds(standbyAttackTime/4);
-                qwe(2, 135, standbyAttackTime);
+                TweenMove(2, 135, standbyAttackTime);
                 yield return new WaitForSeconds(standbyAttackTime);
                 break;
 
             case 13:
                 yield return new WaitForSeconds(standbyAttackTime/4);
-                qwe(2, -135f, standbyAttackTime);
+                TweenMove(2, -135f, standbyAttackTime);
                 yield return new WaitForSeconds(standbyAttackTime);
                 break;
 
             case 14:
-                qwe(1, 4.5f, standbyAttackTime/2);
+                TweenMove(1, 4.5f, standbyAttackTime/2);
                 yield return new WaitForSeconds(standbyAttackTime/2);
-                qwe(1, -6f, standbyAttackTime/2);
+                TweenMove(1, -6f, standbyAttackTime/2);
                 break;
 
             case 15:
-                qwe(1, -4.5f, standbyAttackTime/2);
+                TweenMove(1, -4.5f, standbyAttackTime/2);
                 yield return new WaitForSeconds(standbyAttackTime/2);
-                qwe(1, 6f, standbyAttackTime/2);
+                TweenMove(1, 6f, standbyAttackTime/2);
                 break;
             case 16:
                 yield return new WaitForSeconds(standbyAttackTime /4);
-                qwe(2, 180f, standbyAttackTime/3);
+                TweenMove(2, 180f, standbyAttackTime/3);
                 yield return new WaitForSeconds(standbyAttackTime/3);
-                qwe(2, 270f, standbyAttackTime/8);
+                TweenMove(2, 270f, standbyAttackTime/8);
                 yield return new WaitForSeconds(standbyAttackTime/8);
-                qwe(2, 360f, standbyAttackTime/4);
+                TweenMove(2, 360f, standbyAttackTime/4);
                 yield return new WaitForSeconds(standbyAttackTime/4);
-                qwe(2, 45, standbyAttackTime/6);
+                TweenMove(2, 45, standbyAttackTime/6);
                 break;
 
             case 17:
                 yield return new WaitForSeconds(standbyAttackTime / 4);
-                qwe(2, -180f, standbyAttackTime / 3);
+                TweenMove(2, -180f, standbyAttackTime / 3);
                 yield return new WaitForSeconds(standbyAttackTime / 3);
-                qwe(2, -270f, standbyAttackTime / 8);
+                TweenMove(2, -270f, standbyAttackTime / 8);
                 yield return new WaitForSeconds(standbyAttackTime / 8);
-                qwe(2, -360f, standbyAttackTime / 4);
+                TweenMove(2, -360f, standbyAttackTime / 4);
                 yield return new WaitForSeconds(standbyAttackTime / 4);
-                qwe(2, -45, standbyAttackTime / 6);
+                TweenMove(2, -45, standbyAttackTime / 6);
                 break;
 
             case 18:
-                qwe(2, 90, 0.2f);
+                TweenMove(2, 90, 0.2f);
                 yield return new WaitForSeconds(standbyAttackTime/3);
-                qwe(2, 0, standbyAttackTime/4);
+                TweenMove(2, 0, standbyAttackTime/4);
                 yield return new WaitForSeconds(standbyAttackTime/4);
-                qwe(2, -90, standbyAttackTime/4);
+                TweenMove(2, -90, standbyAttackTime/4);
                 yield return new WaitForSeconds(standbyAttackTime/4);
-                qwe(2, -180, standbyAttackTime/8);
+                TweenMove(2, -180, standbyAttackTime/8);
                 break;
 
             case 19:
-                qwe(2, -55, 0.2f);
+                TweenMove(2, -55, 0.2f);
                 yield return new WaitForSeconds(standbyAttackTime/3);
-                qwe(2, 90, standbyAttackTime/4);
+                TweenMove(2, 90, standbyAttackTime/4);
                 yield return new WaitForSeconds(standbyAttackTime/4);
-                qwe(2, 180, standbyAttackTime/6);
+                TweenMove(2, 180, standbyAttackTime/6);
                 yield return new WaitForSeconds(standbyAttackTime/6);
-                qwe(2, 270, standbyAttackTime/8);
+                TweenMove(2, 270, standbyAttackTime/8);
                 break;
 
             case 20:
                 yield return new WaitForSeconds(standbyAttackTime/3);
-                qwe(2, 180, standbyAttackTime/3);
+                TweenMove(2, 180, standbyAttackTime/3);
                 yield return new WaitForSeconds(standbyAttackTime/3);
-                qwe(2, 330, standbyAttackTime/4);
+                TweenMove(2, 330, standbyAttackTime/4);
                 yield return new WaitForSeconds(standbyAttackTime/2);
-                qwe(2, 485, standbyAttackTime/4);
+                TweenMove(2, 485, standbyAttackTime/4);
                 break;
 
             case 21:
                 yield return new WaitForSeconds(standbyAttackTime / 3);
-                qwe(2, -180, standbyAttackTime / 3);
+                TweenMove(2, -180, standbyAttackTime / 3);
                 yield return new WaitForSeconds(standbyAttackTime / 3);
-                qwe(2, -330, standbyAttackTime / 4);
+                TweenMove(2, -330, standbyAttackTime / 4);
                 yield return new WaitForSeconds(standbyAttackTime / 2);
-                qwe(2, -485, standbyAttackTime / 4);
+                TweenMove(2, -485, standbyAttackTime / 4);
                 break;
 
             case 22:
-                qwe(2, -45, 0.1f);
+                TweenMove(2, -45, 0.1f);
                 yield return new WaitForSeconds(standbyAttackTime / 2);
-                qwe(2, 90, standbyAttackTime / 3);
+                TweenMove(2, 90, standbyAttackTime / 3);
                 yield return new WaitForSeconds(standbyAttackTime / 4);
-                qwe(2, -225, standbyAttackTime / 6);
+                TweenMove(2, -225, standbyAttackTime / 6);
                 yield return new WaitForSeconds(standbyAttackTime / 6);
-                qwe(2, -135, standbyAttackTime / 6);
+                TweenMove(2, -135, standbyAttackTime / 6);
                 break;
 
             case 23:
-                qwe(2, 30, 0.1f);
+                TweenMove(2, 30, 0.1f);
                 yield return new WaitForSeconds(standbyAttackTime / 3);
-                qwe(2, 90, standbyAttackTime / 8);
+                TweenMove(2, 90, standbyAttackTime / 8);
                 yield return new WaitForSeconds(standbyAttackTime / 8);
-                qwe(2, 270, standbyAttackTime / 4);
+                TweenMove(2, 270, standbyAttackTime / 4);
                 yield return new WaitForSeconds(standbyAttackTime / 4);
-                qwe(2, 360, standbyAttackTime / 6);
+                TweenMove(2, 360, standbyAttackTime / 6);
                 break;
 
             case 24:
-                qwe(2, 90, 0.1f);
+                TweenMove(2, 90, 0.1f);
                 yield return new WaitForSeconds(standbyAttackTime / 3);
-                qwe(2, 0, standbyAttackTime / 4);
+                TweenMove(2, 0, standbyAttackTime / 4);
                 yield return new WaitForSeconds(standbyAttackTime / 3);
-                qwe(2, 270, standbyAttackTime / 4);
+                TweenMove(2, 270, standbyAttackTime / 4);
                 break;
 
             case 25:
-                qwe(2, -90, 0.1f);
+                TweenMove(2, -90, 0.1f);
                 yield return new WaitForSeconds(standbyAttackTime / 3);
-                qwe(2, 0, standbyAttackTime / 4);
+                TweenMove(2, 0, standbyAttackTime / 4);
                 yield return new WaitForSeconds(standbyAttackTime / 3);
-                qwe(2, -270, standbyAttackTime / 4);
+                TweenMove(2, -270, standbyAttackTime / 4);
                 break;
 
             case 26:
-                qwe(2, 170, 0.2f);
+                TweenMove(2, 170, 0.2f);
                 yield return new WaitForSeconds(standbyAttackTime / 3);
-                qwe(2, 0, standbyAttackTime / 4);
+                TweenMove(2, 0, standbyAttackTime / 4);
                 yield return new WaitForSeconds(standbyAttackTime /4);
-                qwe(2, -165, standbyAttackTime / 3);
+                TweenMove(2, -165, standbyAttackTime / 3);
                 break;
 
             case 27:
-                qwe(2, 190, 0.2f);
+                TweenMove(2, 190, 0.2f);
                 yield return new WaitForSeconds(standbyAttackTime / 3);
-                qwe(2, 0, standbyAttackTime / 4);
+                TweenMove(2, 0, standbyAttackTime / 4);
                 yield return new WaitForSeconds(standbyAttackTime / 4);
-                qwe(2, 165, standbyAttackTime / 3);
+                TweenMove(2, 165, standbyAttackTime / 3);
                 break;
 
             case 28:
-                qwe(0, 5, standbyAttackTime);
+                TweenMove(0, 5, standbyAttackTime);
                 yield return new WaitForSeconds(standbyAttackTime);
-                qwe(0, -3, standbyAttackTime / 3);
+                TweenMove(0, -3, standbyAttackTime / 3);
                 yield return new WaitForSeconds(standbyAttackTime / 3);
-                qwe(0, 6, standbyAttackTime / 2);
+                TweenMove(0, 6, standbyAttackTime / 2);
                 yield return new WaitForSeconds(standbyAttackTime / 2);
-                qwe(0, -3, standbyAttackTime / 2);
+                TweenMove(0, -3, standbyAttackTime / 2);
                 break;
 
             case 29:
-                qwe(0, -5, standbyAttackTime);
+                TweenMove(0, -5, standbyAttackTime);
                 yield return new WaitForSeconds(standbyAttackTime);
-                qwe(0, 3, standbyAttackTime / 3);
+                TweenMove(0, 3, standbyAttackTime / 3);
                 yield return new WaitForSeconds(standbyAttackTime / 3);
-                qwe(0, -6, standbyAttackTime / 2);
+                TweenMove(0, -6, standbyAttackTime / 2);
                 yield return new WaitForSeconds(standbyAttackTime / 2);
-                qwe(0, 3, standbyAttackTime / 2);
+                TweenMove(0, 3, standbyAttackTime / 2);
                 break;
 
             case 30:
-                qwe(0, 3, standbyAttackTime / 2);
+                TweenMove(0, 3, standbyAttackTime / 2);
                 yield return new WaitForSeconds(standbyAttackTime / 2);
-                qwe(0, -2, standbyAttackTime / 2);
+                TweenMove(0, -2, standbyAttackTime / 2);
                 yield return new WaitForSeconds(standbyAttackTime / 2);
-                qwe(0, 5, standbyAttackTime / 2);
+                TweenMove(0, 5, standbyAttackTime / 2);
                 yield return new WaitForSeconds(standbyAttackTime / 2);
-                qwe(0, -4, standbyAttackTime / 2);
+                TweenMove(0, -4, standbyAttackTime / 2);
                 break;
 
             case 31:
-                qwe(0, -3, standbyAttackTime / 2);
+                TweenMove(0, -3, standbyAttackTime / 2);
                 yield return new WaitForSeconds(standbyAttackTime / 2);
-                qwe(0, 2, standbyAttackTime / 2);
+                TweenMove(0, 2, standbyAttackTime / 2);
                 yield return new WaitForSeconds(standbyAttackTime / 2);
-                qwe(0, -5, standbyAttackTime / 2);
+                TweenMove(0, -5, standbyAttackTime / 2);
                 yield return new WaitForSeconds(standbyAttackTime / 2);
-                qwe(0, 4, standbyAttackTime / 2);
+                TweenMove(0, 4, standbyAttackTime / 2);
                 break;
 
             case 32:
-                qwe(2, -60, 0.2f);
+                TweenMove(2, -60, 0.2f);
                 yield return new WaitForSeconds(standbyAttackTime /4);
-                qwe(2, -30, standbyAttackTime);
+                TweenMove(2, -30, standbyAttackTime);
                 break;
             
 
             case 33:
-                qwe(2, 60, 0.2f);
+                TweenMove(2, 60, 0.2f);
                 yield return new WaitForSeconds(standbyAttackTime / 4);
-                qwe(2, 30, standbyAttackTime);
+                TweenMove(2, 30, standbyAttackTime);
                 break;
 
             case 34:
-                qwe(1, 3, standbyAttackTime / 4);
+                TweenMove(1, 3, standbyAttackTime / 4);
                 yield return new WaitForSeconds(standbyAttackTime / 4);
-                qwe(1, -4, standbyAttackTime / 4);
+                TweenMove(1, -4, standbyAttackTime / 4);
                 yield return new WaitForSeconds(standbyAttackTime / 4);
-                qwe(1, 5, standbyAttackTime / 4);
+                TweenMove(1, 5, standbyAttackTime / 4);
                 yield return new WaitForSeconds(standbyAttackTime / 4);
-                qwe(1, -5, standbyAttackTime / 4);
+                TweenMove(1, -5, standbyAttackTime / 4);
                 yield return new WaitForSeconds(standbyAttackTime / 4);
                 break;
 
             case 35:
-                qwe(1, -3, standbyAttackTime / 4);
+                TweenMove(1, -3, standbyAttackTime / 4);
                 yield return new WaitForSeconds(standbyAttackTime / 4);
-                qwe(1, 4, standbyAttackTime / 4);
+                TweenMove(1, 4, standbyAttackTime / 4);
                 yield return new WaitForSeconds(standbyAttackTime / 4);
-                qwe(1, -5, standbyAttackTime / 4);
+                TweenMove(1, -5, standbyAttackTime / 4);
                 yield return new WaitForSeconds(standbyAttackTime / 4);
-                qwe(1, 5, standbyAttackTime / 4);
+                TweenMove(1, 5, standbyAttackTime / 4);
                 yield return new WaitForSeconds(standbyAttackTime / 4);
                 break;
 
             case 36:
-                qwe(0, 4, standbyAttackTime / 2);
+                TweenMove(0, 4, standbyAttackTime / 2);
                 yield return new WaitForSeconds(standbyAttackTime / 2);
-                qwe(0, -6, standbyAttackTime / 2);
+                TweenMove(0, -6, standbyAttackTime / 2);
                 yield return new WaitForSeconds(standbyAttackTime / 2);
                 break;
 
             case 37:
-                qwe(0, -4, standbyAttackTime / 2);
+                TweenMove(0, -4, standbyAttackTime / 2);
                 yield return new WaitForSeconds(standbyAttackTime / 2);
-                qwe(0, 6, standbyAttackTime / 2);
+                TweenMove(0, 6, standbyAttackTime / 2);
                 yield return new WaitForSeconds(standbyAttackTime / 2);
                 break;
         }
