@@ -101,10 +101,8 @@ public class CharacterStateProperty : MonoBehaviour {
 		if(!isGetHurt)
 		{
 			timer += Time.deltaTime;
-			int helpInt = (int)(timer / 0.1f);
-			int chouyu = helpInt % 2;
-			
-			if(chouyu == 0)
+			//每0.1秒闪烁一次
+			if((int)(timer / 0.1f) % 2 == 0)
 			{
 				spriteR.color = new Color(1, 1, 1, 1);
 			}

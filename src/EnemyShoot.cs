@@ -65,8 +65,7 @@ public class EnemyShoot : MonoBehaviour
     {
 		if (isYupan)
 		{
-			GameObject cloneYupandeng = Instantiate(yupandeng, transform.position, Quaternion.identity);
-			yupandengP = cloneYupandeng;
+			yupandengP = Instantiate(yupandeng, transform.position, Quaternion.identity);
 			yield return new WaitForSeconds(1);
 		}
 		

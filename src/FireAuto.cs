@@ -76,8 +76,7 @@ public class FireAuto : MonoBehaviour
 		{
 			if (timer1 == 0 && isShooting && timer2 >= delay)
 			{
-				GameObject cloneKaihuo = Instantiate(kaihuoObj, this.transform.position, Quaternion.Euler(this.transform.eulerAngles));
-				kaihuoCloneObj = cloneKaihuo;
+				kaihuoCloneObj = Instantiate(kaihuoObj, this.transform.position, Quaternion.Euler(this.transform.eulerAngles));
 			}
 		}
 		if (kaihuoCloneObj != null)
@@ -104,7 +103,7 @@ public class FireAuto : MonoBehaviour
         {
 			if (cBulletObj != null)
 			{
-				GameObject cloneBullet = Instantiate(cBulletObj, transform.position, Quaternion.Euler(transform.eulerAngles));
+				Instantiate(cBulletObj, transform.position, Quaternion.Euler(transform.eulerAngles));
 			}
             yield return new WaitForSeconds(rate);
         }

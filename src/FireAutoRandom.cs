@@ -66,8 +66,7 @@ public class FireAutoRandom : MonoBehaviour {
 
         if (kaihuoObj && timer1 == 0 && isShooting && timer2 >= delay)
         {
-            var kaihuoC = Instantiate(kaihuoObj, transform.position, Quaternion.Euler(transform.eulerAngles));
-            kaihuoCloneObj = kaihuoC;
+            kaihuoCloneObj = Instantiate(kaihuoObj, transform.position, Quaternion.Euler(transform.eulerAngles));
         }
         if (kaihuoCloneObj)
         {

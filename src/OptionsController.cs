@@ -41,8 +41,7 @@ public class OptionsController : MonoBehaviour
         caozuoImage.sprite = caozuoSprite[(int)G_V_C.caozuoLingmingdu - 1];
 
         //声音的开关设置
-        int temp2 = PlayerPrefs.GetInt("sounds");
-        if (temp2 == 0)
+        if (PlayerPrefs.GetInt("sounds") == 0)
         {
             G_V_C.isSound = true;
             shengyinImage.sprite = shengyinSprite[0];
